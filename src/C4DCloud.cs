@@ -272,10 +272,17 @@ namespace C4D_App
 			settings.IgnoreWhitespace = true;
 			System.Xml.XmlReader reader = System.Xml.XmlReader.Create(filename, settings);
 			System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(C4DAppSettings));
-			// If the file holds no LastPortUsed element, LastPortUsed comes back null.
-			C4DAppSettings s = (C4DAppSettings)serializer.Deserialize(reader);
-
-			reader.Close();
+			// If the file holds no LastPortUsed element, LastPortUsed comes back null. The reader is
+			// closed even when the file can't be read, so that Connect can write the file again.
+			C4DAppSettings s;
+			try
+			{
+				s = (C4DAppSettings)serializer.Deserialize(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 			reader = null;
 
 			return s;
