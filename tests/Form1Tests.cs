@@ -324,6 +324,8 @@ namespace C4D_App.Tests
             Ui.Pump(1000);
             Assert.Equal(amplitude, C<ComboBox>("cbAmplitude").Text);
 
+            // B keeps its copy of this run while the next run refills A.
+            C<Button>("bnSetB").PerformClick();
             C<ComboBox>("cbProfHG").SelectedIndex = 2;
             C<Button>("bnProfileGo").PerformClick();
             Ui.PumpUntil(() => C<ProgressBar>("pbProfileProgress").Value > 0, 10000);
@@ -332,6 +334,7 @@ namespace C4D_App.Tests
             plan = C<ProfilePlot>("profilePlot1").Profile.A;
             Assert.Equal(60, plan.Count);
             Assert.Contains(plan, ps => !ps.Done);
+            Assert.Equal(30, C<ProfilePlot>("profilePlot1").Profile.B.Count(ps => ps.Done));
         }
 
         [Fact]
