@@ -226,9 +226,13 @@ namespace C4D_App
             SetHovered(null);
         }
 
+        /// <summary>
+        /// Raises NewCursorReading with ps, but only once for null while the mouse stays off the
+        /// cells.
+        /// </summary>
         void SetHovered(ProfilerSample ps)
         {
-            if (ps == Hovered && ps == null)
+            if (ps == null && Hovered == null)
             {
                 return;
             }
