@@ -130,10 +130,12 @@ namespace C4D_App
             ShowingProfiler = yes;
             if (yes)
             {
+                pnlProfiler.ResumeLayout();
                 tableLayoutPanel1.ColumnStyles[1].SizeType = SizeType.AutoSize;
             }
             else
             {
+                pnlProfiler.SuspendLayout();
                 tableLayoutPanel1.ColumnStyles[1].SizeType = SizeType.Absolute;
                 tableLayoutPanel1.ColumnStyles[1].Width = 0;
             }

@@ -81,6 +81,7 @@ namespace C4D_App.Tests
             C<Button>("bnProfiler").PerformClick();
             Ui.Pump(100);
             Assert.True(C<Panel>("pnlProfiler").Width > 300);
+            Assert.False(C<Label>("lbStatus").Bounds.IntersectsWith(C<ProgressBar>("pbProfileProgress").Bounds));
         }
 
         [Fact]
