@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -16,6 +17,15 @@ namespace C4D_App.Tests
     /// </summary>
     static class Ui
     {
+        /// <summary>
+        /// Mono's file dialogs open in the folder kept in ~/.mono/mwf_config and, once that folder
+        /// is gone, refuse even a full path with a message box; each run starts without it.
+        /// </summary>
+        static Ui()
+        {
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "mwf_config"));
+        }
+
         public static Form1 Start()
         {
             Form1 form = new Form1();
