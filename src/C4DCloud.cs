@@ -222,11 +222,17 @@ namespace C4D_App
 			settings.IgnoreWhitespace = true;
 			System.Xml.XmlReader reader = System.Xml.XmlReader.Create(filename, settings);
 			System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(C4DProfile));
-			// The root type must match the one used in SaveToFile, or Deserialize throws. If an
-			// exception is thrown here, the reader is not closed.
-			C4DProfile p = (C4DProfile)serializer.Deserialize(reader);
-
-			reader.Close();
+			// The root type must match the one used in SaveToFile, or Deserialize throws. The
+			// reader is closed even then, so the file is not left locked.
+			C4DProfile p;
+			try
+			{
+				p = (C4DProfile)serializer.Deserialize(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 			reader = null;
 
 			return p;

@@ -160,6 +160,7 @@ namespace C4D_App
             }
             ProfEnable(Profiling);
 
+            newToolStripMenuItem.Enabled = !Profiling;
             loadProfilerDataToolStripMenuItem.Enabled = !Profiling;
             saveProfilerDataToolStripMenuItem.Enabled = !Profiling && Profile != null && !Profile.Empty;
             saveProfilerImageToolStripMenuItem.Enabled = ShowingProfiler;
@@ -625,9 +626,8 @@ namespace C4D_App
                 {
                     BeginInvoke(CloseZeroing);
                 }
-                // Substring(6) skips the "ERROR " prefix, so the shortest line that gets this far
-                // has 4 characters and passes the length check above.
-                MessageBox.Show("C4D Error " + Received.Substring(6), "C4D App",
+                // Skips the "ERROR " prefix; a line of the bare word "ERROR" has no text after it.
+                MessageBox.Show("C4D Error " + Received.Substring(Math.Min(6, Received.Length)), "C4D App",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -788,7 +788,11 @@ namespace C4D_App
             }
             pbProfileProgress.Value = 0;
             EnableDisable();
-            tmrUpdate.Start();
+            // A run can end after the port was closed; Connect starts polling again.
+            if (spSerial.IsOpen)
+            {
+                tmrUpdate.Start();
+            }
             SetFrom(InitialSettings, true);
         }
 
@@ -1027,7 +1031,10 @@ namespace C4D_App
             }
             try
             {
-                profilePlot1.AsImage().Save(profilerImageSaveFileDialog.FileName, ImageFormat.Png);
+                using (Bitmap bmp = profilePlot1.AsImage())
+                {
+                    bmp.Save(profilerImageSaveFileDialog.FileName, ImageFormat.Png);
+                }
             }
             catch (ArgumentNullException ane)
             {

@@ -330,12 +330,23 @@ namespace C4D_App.Tests
             C<ComboBox>("cbProfHG").SelectedIndex = 2;
             C<Button>("bnProfileGo").PerformClick();
             Ui.PumpUntil(() => C<ProgressBar>("pbProfileProgress").Value > 0, 10000);
+            Assert.False(Menu("newToolStripMenuItem").Enabled);
             C<Button>("bnStop").PerformClick();
             Assert.True(C<Button>("bnProfileGo").Enabled);
             plan = C<ProfilePlot>("profilePlot1").Profile.A;
             Assert.Equal(60, plan.Count);
             Assert.Contains(plan, ps => !ps.Done);
             Assert.Equal(30, C<ProfilePlot>("profilePlot1").Profile.B.Count(ps => ps.Done));
+
+            // Stop ends a run whose port was closed, and polling waits for the next Connect.
+            C<Button>("bnProfileGo").PerformClick();
+            C<Button>("bnConnect").PerformClick();
+            C<Button>("bnStop").PerformClick();
+            Ui.Pump(500);
+            Assert.True(Menu("newToolStripMenuItem").Enabled);
+            C<Button>("bnConnect").PerformClick();
+            double kraw = Volts("lbKraw");
+            Assert.True(Ui.PumpUntil(() => Volts("lbKraw") != kraw, 5000));
         }
 
         [Fact]
