@@ -749,10 +749,10 @@ namespace C4D_App
             InitialSettings = CurrentSettings(true);
             // cbProfHG indices are 0 "Off only", 1 "On only" and 2 "Both", and they map to a
             // head-gain loop over 0..0, 1..1 or 0..1.
-            bool anyA = (cbProfHG.SelectedIndex == 0 || cbProfHG.SelectedIndex == 2);
-            bool anyB = (cbProfHG.SelectedIndex == 1 || cbProfHG.SelectedIndex == 2);
-            int startHeadGain = anyA?0:1;
-            int endHeadGain = anyB?1:0;
+            bool anyOff = (cbProfHG.SelectedIndex == 0 || cbProfHG.SelectedIndex == 2);
+            bool anyOn = (cbProfHG.SelectedIndex == 1 || cbProfHG.SelectedIndex == 2);
+            int startHeadGain = anyOff?0:1;
+            int endHeadGain = anyOn?1:0;
             bool fast = chkFast.Checked;
 
             for (int headGain = startHeadGain; headGain <= endHeadGain; headGain++)
